@@ -1,0 +1,56 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace LORDELIX.CommonComponent
+{
+    /// <summary>
+    /// XButton_Delete.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class XButton_Delete : UserControl
+    {
+        /// <summary>
+        /// Raised on left mouse release over the control; sender is this control.
+        /// </summary>
+        public event EventHandler Click;
+        public XButton_Delete()
+        {
+            InitializeComponent();
+            // Click is tied to mouse release on the whole control, so a press that starts
+            // elsewhere and is released here still fires it.
+            MouseLeftButtonUp += Button_MouseLeftButtonUp;
+        }
+        private void Button_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            if (Click != null)
+            {
+                this.Click(sender, e);
+            }
+        }
+        private void Border_MouseEnter(object sender, MouseEventArgs e)
+        {
+            // Hover colour is 20 darker per green and blue channel than the resting #FF5A5A
+            // (255,90,90).
+            thisButton.Background = new SolidColorBrush(Color.FromRgb(250, 70, 70));
+        }
+        private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // Pressed colour is darker still, 230,50,50.
+            thisButton.Background = new SolidColorBrush(Color.FromRgb(230, 50, 50));
+        }
+
+        private void Border_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            // The pointer is still over the button on release, so it goes back to the hover
+            // colour.
+            thisButton.Background = new SolidColorBrush(Color.FromRgb(250, 70, 70));
+        }
+        private void Border_MouseLeave(object sender, MouseEventArgs e)
+        {
+            // Restores the resting colour set in the XAML.
+            thisButton.Background = new SolidColorBrush(Color.FromRgb(255, 90, 90));
+        }
+    }
+}
