@@ -1,7 +1,6 @@
 using System.IO.Ports;
 using System.Windows;
 using System.Windows.Threading;
-using DevExpress.Xpf.Utils;
 
 /// <summary>
 /// Members after SP_WORKBAD take consecutive numbers from 0, so inserting or reordering shifts

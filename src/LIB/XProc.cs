@@ -14,7 +14,7 @@ namespace LORDELIX.LIB
         /// <summary>
         /// Select Query
         /// </summary>
-        public static object ExecuteQuerySelect<T>(eSP esp, T item, qryType qrytype)
+        public static object ExecuteQuerySelect<T>(eSP esp, T item, qryType qrytype = qryType.SELECT)
         {
             // The return type depends on qrytype. SELECT and others return a list, SAVE returns a
             // boxed 0 or 1, and any exception returns null.

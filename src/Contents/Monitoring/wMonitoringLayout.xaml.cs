@@ -8,7 +8,6 @@ using System.Threading;
 using LORDELIX.LIB;
 using System.Windows;
 using System.Windows.Input;
-using DevExpress.Xpf.Core.Native;
 using System.Windows.Threading;
 
 namespace LORDELIX.Contents.Monitoring

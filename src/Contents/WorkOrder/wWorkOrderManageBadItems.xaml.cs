@@ -1,4 +1,3 @@
-using DevExpress.Data;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using LORDELIX.Entities;
