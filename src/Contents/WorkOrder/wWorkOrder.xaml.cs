@@ -518,6 +518,13 @@ namespace LORDELIX.Contents.WorkOrder
             wWorkOrderStart win0 = new wWorkOrderStart(selectedWorkOrder);
             win0.ShowDialog();
         }
+        private void btnWorkFinishTime_Click(object s, MouseButtonEventArgs e)
+        {
+            wWorkOrderFinish win0 = new wWorkOrderFinish();
+            win0.ShowDialog();
+
+            thRunWorkList(true);
+        }
         private void btnWorkFinish_Click(object s, MouseButtonEventArgs e)
         {
             // This sends status 300 for the current line, stamped with the current time.
