@@ -117,7 +117,7 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnSave_Click(object sender, MouseButtonEventArgs e)
         {
-            POP_SET_WORKORDER();
+            POP_SET_PPC100_PR();
         }
 
         #region Save

@@ -43,6 +43,7 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnSave_Click(object sender, MouseButtonEventArgs e)
         {
+            this.Close();
         }
 
 
