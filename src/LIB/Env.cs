@@ -22,7 +22,7 @@ namespace LORDELIX.LIB
                 return "";
 
             List<string> lines = new List<string>(File.ReadAllLines(path, Encoding.UTF8));
-            int i = Find(lines, section, key, out int end);
+            int i = Find(lines, section, key, out _);
             return i < 0 ? "" : lines[i].Substring(lines[i].IndexOf('=') + 1).Trim();
         }
 
