@@ -39,7 +39,13 @@ namespace DevExpress.Xpf.Grid
         public IEnumerable ItemsSource
         {
             get { return Grid.ItemsSource; }
-            set { Grid.ItemsSource = value; }
+            set
+            {
+                Grid.ItemsSource = value;
+                // Like the grid it stands for, it keeps a row focused once it has rows: the first.
+                if (Grid.Items.Count > 0)
+                    Grid.SelectedIndex = 0;
+            }
         }
 
         public object SelectedItem

@@ -191,6 +191,7 @@ namespace LORDELIX.Contents.WorkOrder
             {
                 selectedWorkOrder = _gridList.SelectedItem as WORKLIST;
                 thRunWorkDetail();
+                thRunWorkBad();
                 thRunWorkStop();
             }
         }
@@ -307,6 +308,43 @@ namespace LORDELIX.Contents.WorkOrder
                             lt0[i].ispop = lt0[i].ispop == "True" ? "Y" : "";
                         }
                         _gridDetail.ItemsSource = lt0;
+                    });
+                }
+            }
+            catch
+            {
+
+            }
+        }
+        /// <summary>
+        /// This loads the defect rows for the selected work order by its seq and itm_cd, since
+        /// WORKBAD has no wo_no. Row numbers start at 1.
+        /// </summary>
+        private void thRunWorkBad()
+        {
+            try
+            {
+                if (selectedWorkOrder == null) return;
+
+                WORKBAD inputData = new WORKBAD()
+                {
+                    ip = EnvCode.plc_ip,
+                    seq = selectedWorkOrder.seq,
+                    itm_cd = selectedWorkOrder.itm_cd,
+                };
+
+                object ret = XProc.ExecuteQuerySelect<WORKBAD>(eSP.SP_WORKBAD, inputData, qryType.SELECT);
+
+                if (ret != null)
+                {
+                    Dispatcher.Invoke(() =>
+                    {
+                        List<WORKBAD> lt0 = ret as List<WORKBAD>;
+                        for (int i = 0; i < lt0.Count; i++)
+                        {
+                            lt0[i].no = (i + 1).ToString();
+                        }
+                        _gridBad.ItemsSource = lt0;
                     });
                 }
             }
