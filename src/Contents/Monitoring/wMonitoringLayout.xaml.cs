@@ -283,7 +283,7 @@ namespace LORDELIX.Contents.Monitoring
                 finally
                 {
                     // A failed query still waits the full interval before the next try.
-                    Thread.Sleep(10000);
+                    try { Thread.Sleep(10000); } catch (ThreadInterruptedException) { }
                 }
             }
         }
@@ -361,7 +361,7 @@ namespace LORDELIX.Contents.Monitoring
                 }
                 finally
                 {
-                    Thread.Sleep(10000);
+                    try { Thread.Sleep(10000); } catch (ThreadInterruptedException) { }
                 }
             }
         }
@@ -388,7 +388,7 @@ namespace LORDELIX.Contents.Monitoring
                 {
                     // An exception from one row's Run skips the remaining rows until the next
                     // pass.
-                    Thread.Sleep(5000);
+                    try { Thread.Sleep(5000); } catch (ThreadInterruptedException) { }
                 }
             }
         }

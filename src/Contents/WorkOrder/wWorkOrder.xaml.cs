@@ -216,7 +216,7 @@ namespace LORDELIX.Contents.WorkOrder
                 {
                     // The sleep is in finally, so a failed load still waits the full 30 seconds
                     // before the next try. Thread.Interrupt in StopThreadAll ends this wait early.
-                    Thread.Sleep(30000);
+                    try { Thread.Sleep(30000); } catch (ThreadInterruptedException) { }
                 }
             }
         }
