@@ -69,19 +69,18 @@ namespace LORDELIX.Contents.WorkOrder
         /// </summary>
         private void RunTh()
         {
-            // Polls with no delay while queries succeed. It waits 30 seconds only after an
-            // exception.
+            // Polls every 30 seconds, whether the query succeeds or not.
             while (isThread)
             {
                 try
                 {
-                    // Writes this tile's Tag into the shared EnvCode.num on every pass. A Tag that
-                    // cannot be converted throws and leads to the 30-second wait.
-                    LORDELIX.LIB.EnvCode.num = Convert.ToInt32(this.Tag);
+                    // Reads this tile's Tag (its line index) on the UI thread and looks up that
+                    // line's code, leaving the shared EnvCode.num alone.
+                    int index = Convert.ToInt32(this.Dispatcher.Invoke(() => this.Tag));
 
                     WORKORDER condition = new WORKORDER()
                     {
-                        wc_cd = LORDELIX.LIB.EnvCode.wc_cd
+                        wc_cd = LORDELIX.LIB.Env.Read("FACTORY", "wc_cd").Split(',')[index]
                     };
 
                     // Runs on the background thread, so the brush changes below must go through
@@ -109,6 +108,9 @@ namespace LORDELIX.Contents.WorkOrder
                     }
                 }
                 catch
+                {
+                }
+                finally
                 {
                     Thread.Sleep(30000);
                 }
