@@ -41,15 +41,19 @@ namespace LORDELIX.CommonComponent
                         break;
                     case "-":
                         // On an empty display "-" starts a negative entry; otherwise it flips the
-                        // sign of the current value, e.g. "12.5" becomes "-12.5".
+                        // sign of the current value, e.g. "12.5" becomes "-12.5". A partial entry
+                        // with no value yet, such as "-" or ".", has its sign flipped as text.
                         if (lbValue.Content.ToString() == "")
                         {
                             lbValue.Content = "-";
                         }
+                        else if (double.TryParse(lbValue.Content.ToString(), out double rt))
+                        {
+                            lbValue.Content = (rt * (-1)).ToString();
+                        }
                         else
                         {
-                            double rt = Convert.ToDouble(lbValue.Content) * (-1);
-                            lbValue.Content = rt.ToString();
+                            lbValue.Content = lbValue.Content.ToString().StartsWith("-") ? lbValue.Content.ToString().Substring(1) : "-" + lbValue.Content;
                         }
                         break;
                     case "입력":

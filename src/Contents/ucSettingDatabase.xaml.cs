@@ -237,13 +237,15 @@ namespace LORDELIX.Contents
                 LIB.EnvCode.pop_id = _PID;
                 LIB.EnvCode.pop_pwd = _PPWD;
                 LIB.EnvCode.pop_name = _PName;
-                // Any exception here is swallowed by the empty catch. The window then stays open
-                // with no message shown.
+                // Any exception here is shown by the catch below, and the window stays open.
                 DBMsSQL.setConnectString(_PIP, _PPORT, _PID, _PPWD, _PName);
                 XMessageBox.Show("데이터베이스 정보가 저장되었습니다!", "알림", XMessageBoxButton.OK, XMessageBoxImage.Information);
                 this.Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                XMessageBox.Show("btnSave_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
+            }
 
         }
         #endregion

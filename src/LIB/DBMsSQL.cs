@@ -10,7 +10,8 @@ namespace LORDELIX.LIB
 {
     public static class DBMsSQL
     {
-        public static string _mConString = "Password=<db-password>; Persist Security Info=True;User ID=dh;Initial Catalog=TMPOP_DH;Data Source=203.0.113.17,1434";
+        // Set from the settings (EnvCode) by setConnectString before the first query.
+        public static string _mConString = "";
         public static string _mSqlErrorMsg;
 
         public static void setConnectString(string IP, string Port, string UserID, string Password, string Database)
@@ -39,11 +40,11 @@ namespace LORDELIX.LIB
             try
             {
                 _mSqlErrorMsg = "";
-                SqlConnection connection = new SqlConnection();
+                using SqlConnection connection = new SqlConnection();
                 connection.ConnectionString = _mConString;
                 connection.Open();
 
-                SqlDataAdapter SqlAdap = new SqlDataAdapter(procedure.ToString(), connection);
+                using SqlDataAdapter SqlAdap = new SqlDataAdapter(procedure.ToString(), connection);
                 SqlAdap.SelectCommand.CommandType = CommandType.StoredProcedure;
 
                 foreach (var item in setProcParam(ModelField, CommonField))
@@ -54,7 +55,7 @@ namespace LORDELIX.LIB
 
                 strError = SqlAdap.SelectCommand.Parameters["@sVal"].Value.ToString();
                 var values = SqlAdap.SelectCommand.Parameters["@TotalQuery"].Value;
-                TotalQuery = Convert.ToInt32(values);
+                TotalQuery = values == DBNull.Value ? null : Convert.ToInt32(values);
 
                 connection.Close();
                 return ds;

@@ -82,7 +82,7 @@ namespace LORDELIX.LIB
             get {
                 string pwd = Env.Read("DATABASE", "PWD");
                 if (pwd == "")
-                    return "<db-password>";
+                    return "";
                 return pwd;
             }
             set { Env.Write("DATABASE", "PWD", value.ToString()); }

@@ -241,7 +241,7 @@ namespace LORDELIX.Login
             }
             catch(Exception ex)
             {
-
+                XMessageBox.Show("btnLogin_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
 

@@ -35,6 +35,7 @@ namespace PopClient.Tests
             Assert.Equal("TMPOP_DH", EnvCode.pop_name);
             Assert.Equal("0", EnvCode.isAutoLogin);
             Assert.Equal("", EnvCode.id);
+            Assert.Equal("", EnvCode.pop_pwd);
 
             Env.Write("FACTORY", "number", "x");
             Assert.Equal(0, EnvCode.num);

@@ -55,10 +55,11 @@ namespace LORDELIX.Contents.Monitoring
                 t.Start();
 
                 // Clearing isThread ends each polling loop after its current pass. Interrupt cuts
-                // short a Sleep that may be up to 10 s long.
+                // short a Sleep that may be up to 10 s long. The clock timer stops with the window.
                 this.Closed += (s, e) => 
                 {
                     isThread = false;
+                    t.Stop();
 
                     if (th1.IsAlive)
                     {
