@@ -47,8 +47,9 @@ namespace LORDELIX.Contents.WorkOrder
         {
             InitializeComponent();
             // Only this constructor starts polling. The parameterless one creates a tile that
-            // never updates.
+            // never updates. A background thread does not keep the program alive on exit.
             th = new Thread(RunTh);
+            th.IsBackground = true;
             th.Start();
 
             // On unload the loop flag is cleared and the thread is aborted. Any error from Abort

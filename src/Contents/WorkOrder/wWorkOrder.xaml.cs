@@ -71,9 +71,9 @@ namespace LORDELIX.Contents.WorkOrder
                         lbLine.Content = EnvCode.wc_nm;
                         lbPLCIP.Content = "설비 : " + EnvCode.plc_ip;
 
-                        // Passing false means the list grid is rebound only when the summed order
-                        // quantity differs from the last one shown.
-                        thRunWorkList(false);
+                        // Passing true rebinds the list grid for the new line even when its summed
+                        // order quantity equals the last one shown.
+                        thRunWorkList(true);
                     });
                 };
                 sp_Linelist.Children.Add(c);
@@ -222,8 +222,8 @@ namespace LORDELIX.Contents.WorkOrder
         }
         /// <summary>
         /// This is called from the polling thread and from UI handlers. The query runs on the
-        /// calling thread, and only the grid and label updates go through Dispatcher.Invoke. On the
-        /// UI thread, Invoke runs at once.
+        /// calling thread, and only the grid, label and selection work goes through Dispatcher.Invoke.
+        /// On the UI thread, Invoke runs at once.
         /// </summary>
         private void thRunWorkList(bool isRefresh)
         {
@@ -240,6 +240,9 @@ namespace LORDELIX.Contents.WorkOrder
 
                 Dispatcher.Invoke(() =>
                 {
+                    // Rows of a poll that began before a line switch belong to the old line.
+                    if (inputData.ip != EnvCode.plc_ip) return;
+
                     List<WORKLIST> lt0 = ret as List<WORKLIST>;
                     for(int i = 0; i < lt0.Count; i++)
                     {
@@ -272,11 +275,11 @@ namespace LORDELIX.Contents.WorkOrder
                         nLastTotalCnt = totalcnt;
                         _gridList.ItemsSource = lt0;
                     }
+                    if (_gridList.SelectedItem != null)
+                    {
+                        selectedWorkOrder = _gridList.SelectedItem as WORKLIST;
+                    }
                 });
-                if (_gridList.SelectedItem != null)
-                {
-                    selectedWorkOrder = _gridList.SelectedItem as WORKLIST;
-                }
             }
         }
         /// <summary>
@@ -524,9 +527,9 @@ namespace LORDELIX.Contents.WorkOrder
                 // Force a rebind so that rows just posted show "Y" at once.
                 thRunWorkList(true);
             }
-            catch
+            catch (Exception ex)
             {
-
+                XMessageBox.Show("btnWorkFinishAll_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
         private void btnStop_Click(object sender, MouseButtonEventArgs e)
@@ -583,9 +586,9 @@ namespace LORDELIX.Contents.WorkOrder
                         thRunWorkList(true);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    XMessageBox.Show("btnWorkFinish_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
                 }
             }
         }

@@ -14,14 +14,16 @@ namespace LORDELIX.Contents.WorkOrder
     public partial class wWorkOrderD2Plan
     {
         /// <summary>
-        /// Line code passed to the plan query; the title uses the separate display name.
+        /// Line code passed to the plan query; the title and rows use the separate display name.
         /// </summary>
         private string _wc_cd;
+        private string _wc_nm;
 
         public wWorkOrderD2Plan(string wc_cd, string wc_nm)
         {
             InitializeComponent();
             _wc_cd = wc_cd;
+            _wc_nm = wc_nm;
 
             lbtitle.Content = "[" + wc_nm + "] D2 정보 조회";
             destd_dt.DateTime = DateTime.Now;
@@ -62,9 +64,8 @@ namespace LORDELIX.Contents.WorkOrder
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    // Every row shows the configured line name, not the name passed to this
-                    // window.
-                    wWorkOrderD2PlanItems _item = new wWorkOrderD2PlanItems(list[i], EnvCode.wc_nm);
+                    // Every row shows the line name passed to this window, as the title does.
+                    wWorkOrderD2PlanItems _item = new wWorkOrderD2PlanItems(list[i], _wc_nm);
                     _item.lbno.Content = (i + 1).ToString();
 
                     //합계 계산

@@ -40,9 +40,9 @@ namespace LORDELIX.Contents.WorkOrder
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                //오류 발생시 무시
+                Controller.XMessageBox.Show("btnWorkFinish1_Click Error: " + ex.Message, "오류", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -58,7 +58,7 @@ namespace LORDELIX.Contents.WorkOrder
                 workOrder.wc_nm = EnvCode.wc_nm;
                 // The date label is never set here; if it is empty, the string is " H:M:00" and
                 // DateTime.Parse yields today at that time. If it holds text that cannot be
-                // parsed, the exception is swallowed below.
+                // parsed, the exception is shown below.
                 workOrder.fr_tm = DateTime.Parse(lbDate.Content?.ToString() + " " + lbHour.Content?.ToString() + ":" + lbMinute.Content?.ToString() + ":00");
                 workOrder.stat_bc = "300";
                 workOrder.ip = EnvCode.plc_ip;
@@ -69,9 +69,9 @@ namespace LORDELIX.Contents.WorkOrder
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                //오류 발생시 무시
+                Controller.XMessageBox.Show("btnWorkFinish2_Click Error: " + ex.Message, "오류", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 

@@ -20,7 +20,8 @@ namespace LORDELIX.Contents.WorkOrder
         List<BCA200V> list;
         WORKLIST _worklist;
         /// <summary>
-        /// Tracks rows in add order, including rows marked deleted, so saving can walk them all.
+        /// Tracks rows in add order, including rows marked deleted, so saving can walk them all;
+        /// rows a save inserted leave it.
         /// </summary>
         List<wWorkOrderManageBadItems> badItems = new List<wWorkOrderManageBadItems>();
 
@@ -36,9 +37,11 @@ namespace LORDELIX.Contents.WorkOrder
             try
             {
                 // Loads the defect code choices once when the window opens; a failure leaves list
-                // null and rows get an empty combo.
+                // null, shows a message, and rows get an empty combo.
                 var result = XProc.ExecuteQuerySelect<BCA200V>(eSP.SP_BCA200V, new BCA200V());
                 list = result as List<BCA200V>;
+                if (list == null)
+                    Controller.XMessageBox.Show("데이터를 불러오지 못했습니다.", "오류", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
             catch
             {
@@ -101,8 +104,14 @@ namespace LORDELIX.Contents.WorkOrder
                         }
                         else
                         {
-                            // Only inserts count as added rows.
-                            if (_q.idx == 0) count++;
+                            // Only inserts count as added rows. An inserted row has no idx to
+                            // update by, so it leaves the list and a later save does not insert it
+                            // again.
+                            if (_q.idx == 0)
+                            {
+                                count++;
+                                badItems.RemoveAt(i--);
+                            }
                         }
                     }
                     else

@@ -77,9 +77,9 @@ namespace LORDELIX.Contents.WorkOrder
                 }
             }
 
-            catch
+            catch (Exception ex)
             {
-
+                XMessageBox.Show("btnSave_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
     }

@@ -15,8 +15,8 @@ namespace LORDELIX.Contents.WorkOrder
     public partial class wWorkOrderManageStop : ThemedWindow
     {
         /// <summary>
-        /// Holds every row ever added, including rows hidden by delete, so save can tell kept rows
-        /// from removed ones by Height.
+        /// Holds every row added and not yet inserted, including rows hidden by delete, so save can
+        /// tell kept rows from removed ones by Height.
         /// </summary>
         private List<wWorkOrderManageStopItems> stopItems = new List<wWorkOrderManageStopItems>();
         /// <summary>
@@ -37,9 +37,11 @@ namespace LORDELIX.Contents.WorkOrder
             try
             {                
                 // The result is cast with "as", so an unexpected type leaves list null rather than
-                // throwing.
+                // throwing; a null list is reported.
                 object result = XProc.ExecuteQuerySelect<BCA200V>(eSP.SP_BCA200V2, new BCA200V(), qryType.SELECT);
                 list = result as List<BCA200V>;
+                if (list == null)
+                    XMessageBox.Show("데이터를 불러오지 못했습니다.", "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
 
             catch
@@ -74,8 +76,9 @@ namespace LORDELIX.Contents.WorkOrder
                 int inCount = 0;
                 for (int i = 0; i < stopItems.Count; i++)
                 {
-                    // Validation runs over all rows, hidden ones too, before anything is written,
-                    // so one bad row blocks the whole save.
+                    // Validation runs over all kept rows before anything is written, so one bad row
+                    // blocks the whole save; rows hidden by delete are not checked.
+                    if (stopItems[i].Height == 0) continue;
                     TimeSpan diff = stopItems[i].deto_tm.DateTime - stopItems[i].defr_tm.DateTime;
                     if (diff.TotalSeconds < 0)
                     {
@@ -106,7 +109,7 @@ namespace LORDELIX.Contents.WorkOrder
                         pw.stop_fr = stopItems[i].defr_tm.DateTime;
                         pw.stop_to = stopItems[i].deto_tm.DateTime;
                         // Keeps five characters starting at index 5 of base_cd; a code shorter
-                        // than 10 characters throws and ends the save silently.
+                        // than 10 characters throws and ends the save with a message.
                         pw.stop_cd = (stopItems[i].cbStop.SelectedItem as BCA200V).base_cd.Substring(5, 5);
                         pw.rmks = stopItems[i].rmks.Text.ToString();
                         pw.ispop = "1";
@@ -120,8 +123,14 @@ namespace LORDELIX.Contents.WorkOrder
                         }
                         else
                         {
-                            // Only rows with idx 0 count as added for the summary message.
-                            if (pw.idx == 0) inCount++;
+                            // Only rows with idx 0 count as added for the summary message. An
+                            // inserted row has no idx to update by, so it leaves the list and a
+                            // later save does not insert it again.
+                            if (pw.idx == 0)
+                            {
+                                inCount++;
+                                stopItems.RemoveAt(i--);
+                            }
                         }
                     }
                     else // 지운 항목
@@ -154,9 +163,9 @@ namespace LORDELIX.Contents.WorkOrder
                 this.Close();                
             }
             
-            catch
+            catch (Exception ex)
             {
-
+                XMessageBox.Show("btnSave_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
 

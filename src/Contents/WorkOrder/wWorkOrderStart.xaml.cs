@@ -56,8 +56,9 @@ namespace LORDELIX.Contents.WorkOrder
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                XMessageBox.Show("btnWorkStart1_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
         private void btnWorkStart2_Click(object sender, MouseButtonEventArgs e)
@@ -82,8 +83,9 @@ namespace LORDELIX.Contents.WorkOrder
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                XMessageBox.Show("btnWorkStart2_Click Error: " + ex.Message, "오류", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
 
