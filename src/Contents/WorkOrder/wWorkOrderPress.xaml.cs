@@ -170,7 +170,8 @@ namespace LORDELIX.Contents.WorkOrder
                         EnvCode.wc_cd = wc_cd;
                         EnvCode.wc_nm = wc_nm;
 
-                        // The labels show the whole comma-joined list, not one line's name.
+                        // EnvCode's getters pick the entry at num from each joined list, so the
+                        // labels show the last line, the one num now holds.
                         lbLine.Content = EnvCode.wc_nm;
                         lbPLCIP.Content = "설비 : " + EnvCode.plc_ip;
                     }
@@ -188,8 +189,8 @@ namespace LORDELIX.Contents.WorkOrder
 
         /// <summary>
         /// Reloads orders for the chosen date. The grid is cleared first so that a query with no
-        /// rows, a null result or an exception leaves it empty. An empty result also shows a
-        /// warning.
+        /// rows, a null result or an exception leaves it empty. An empty result shows a warning,
+        /// a null result or an exception an error.
         /// </summary>
         private void GetWorkOrder()
         {
@@ -221,9 +222,12 @@ namespace LORDELIX.Contents.WorkOrder
                     // before pressing start, finish or cancel.
                     _grid.UnselectAll();
                 }
+                else
+                    Controller.XMessageBox.Show("데이터를 불러오지 못했습니다.", "오류", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("GetWorkOrder Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -262,8 +266,9 @@ namespace LORDELIX.Contents.WorkOrder
                     GetWorkOrder();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("btnWorkStart_Click Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -337,8 +342,9 @@ namespace LORDELIX.Contents.WorkOrder
                     GetWorkOrder();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("btnWorkCancle_Click Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -352,8 +358,7 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnD2Plan_Click(object sender, MouseButtonEventArgs e)
         {
-            // Passes the label text, which after startup is the comma-joined line list built in
-            // GetPressList.
+            // Passes the label text, the name of the line at EnvCode.num.
             new wWorkOrderD2Plan(EnvCode.wc_cd, lbLine.Content.ToString()).ShowDialog();
         }
         #endregion UserFunction

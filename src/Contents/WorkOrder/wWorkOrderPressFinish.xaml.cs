@@ -35,6 +35,8 @@ namespace LORDELIX.Contents.WorkOrder
 
             _ppb200 = ppb200;
             _ip = ip;
+            // The two child windows are only hidden between uses, so they close with this one.
+            Closed += (s, e) => { wBad.Close(); wStop.Close(); };
 
             lbwc_nm.Content = ppb200.wc_nm;
             lbwo_no.Content = ppb200.wo_no;
@@ -74,11 +76,13 @@ namespace LORDELIX.Contents.WorkOrder
                     Dispatcher.Invoke(new Action(() =>
                     {
                         // When no count row exists, only the counter label gets "0" and the
-                        // production quantity label is left unchanged.
+                        // production quantity label is left unchanged. A quantity the operator
+                        // already entered is kept.
                         if (dataQueue.Count > 0)
                         {
                             lbwo_total.Content = dataQueue[0].cnt.ToString();
-                            lbwo_qty.Content = dataQueue[0].cnt.ToString();
+                            if (lbwo_qty.Content == null)
+                                lbwo_qty.Content = dataQueue[0].cnt.ToString();
                         }
                         else
                             lbwo_total.Content = "0";
@@ -137,8 +141,8 @@ namespace LORDELIX.Contents.WorkOrder
                 data.itm_id = _ppb200.itm_id;
                 data.fr_tm = DateTime.Parse(_ppb200.work_fr.ToString());
                 data.to_tm = DateTime.Now;
-                // Throws if the quantity label is empty or not numeric. The exception is swallowed
-                // and the chain stops.
+                // Throws if the quantity label is empty or not numeric. The exception is shown and
+                // the chain stops.
                 data.wo_cnt = Convert.ToInt32(lbwo_qty.Content.ToString());
 
                 TimeSpan timediff = data.to_tm - data.fr_tm;
@@ -159,8 +163,9 @@ namespace LORDELIX.Contents.WorkOrder
                     Controller.XMessageBox.Show("실적정보를 저장하는 과정에서 오류가 발생했습니다. 다시 시도해 주세요.", "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("POP_SET_PPC100_PR Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -190,8 +195,9 @@ namespace LORDELIX.Contents.WorkOrder
 
                 POP_SET_PPW100();
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("POP_SET_QMP100 Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -223,8 +229,9 @@ namespace LORDELIX.Contents.WorkOrder
 
                 POP_SET_WORKORDER();
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("POP_SET_PPW100 Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
 
@@ -247,8 +254,9 @@ namespace LORDELIX.Contents.WorkOrder
                     Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Controller.XMessageBox.Show("POP_SET_WORKORDER Error: " + ex.Message, "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
             }
         }
         #endregion

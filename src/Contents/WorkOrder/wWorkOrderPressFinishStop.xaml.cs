@@ -20,6 +20,9 @@ namespace LORDELIX.Contents.WorkOrder
         {
             InitializeComponent();
             Loaded += WWorkOrderPressFinishStop_Loaded;
+            // The title bar's close button hides the window as btnClose does, so the owner can
+            // show it again; the owner's Close after Hide ends it.
+            Closing += (s, e) => { if (IsVisible) { e.Cancel = true; Hide(); } };
         }
 
         private void WWorkOrderPressFinishStop_Loaded(object sender, RoutedEventArgs e)

@@ -95,6 +95,7 @@ namespace LORDELIX.Contents.WorkOrder
                 // The Tag is the third field of the item popup's comma-separated result; it is
                 // null until an item has been picked, which throws into the catch below.
                 item.plc_cd = lbitm_cd.Tag.ToString();
+                item.itm_cd = lbitm_cd.Content.ToString();
                 item.wo_cnt = Convert.ToInt32(lbwo_cnt.Content.ToString());
                 // Both times are filled with now because the same PORDER shape is sent for every
                 // query type.
@@ -153,8 +154,9 @@ namespace LORDELIX.Contents.WorkOrder
 
                 var data = list as System.Collections.Generic.List<PORDER>;
 
-                // On an empty result the old rows stay on screen, because the panel is cleared
-                // only when rows come back.
+                // The panel is cleared before the count check, so an empty result leaves no rows
+                // of the previous search on screen.
+                _sp.Children.Clear(); // 모든 항목을 화면에서 제거하고
                 if (data.Count == 0)
                 {
                     XMessageBox.Show("해당 날짜의 작업지시가 존재하지 않습니다.", "알림", XMessageBoxButton.OK, XMessageBoxImage.Warning);
@@ -163,7 +165,6 @@ namespace LORDELIX.Contents.WorkOrder
 
                 if (data.Count > 0)
                 {
-                    _sp.Children.Clear(); // 모든 항목을 화면에서 제거하고
                     for (int i = 0; i < data.Count; i++)
                     {
                         // Each row keeps its own PORDER so that its delete button can send the
@@ -182,8 +183,9 @@ namespace LORDELIX.Contents.WorkOrder
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                XMessageBox.Show("SearchWorkOrder Error: " + ex.Message, "ERROR", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
 
@@ -194,11 +196,14 @@ namespace LORDELIX.Contents.WorkOrder
                 wWorkOrderPressFinishProductPopup wWorkOrderPressFinishProductPopup = new wWorkOrderPressFinishProductPopup();
                 wWorkOrderPressFinishProductPopup.ShowDialog();
 
-                // The popup's Tag is read as "code,name,tag"; if it has fewer than three fields or
-                // is null, the catch leaves the labels partly set or unchanged.
-                lbitm_cd.Content = wWorkOrderPressFinishProductPopup.Tag.ToString().Split(',')[0];
-                lbitm_nm.Content = wWorkOrderPressFinishProductPopup.Tag.ToString().Split(',')[1];
-                lbitm_cd.Tag = wWorkOrderPressFinishProductPopup.Tag.ToString().Split(',')[2];
+                // The popup's Tag is read as "code,name,tag": the code ends at the first comma and
+                // the tag starts after the last, so a comma inside the name stays in the name. If
+                // Tag is null or has fewer than three fields, the catch leaves the labels partly
+                // set or unchanged.
+                string tag = wWorkOrderPressFinishProductPopup.Tag.ToString();
+                lbitm_cd.Content = tag.Split(',')[0];
+                lbitm_nm.Content = tag.Substring(tag.IndexOf(',') + 1, tag.LastIndexOf(',') - tag.IndexOf(',') - 1);
+                lbitm_cd.Tag = tag.Substring(tag.LastIndexOf(',') + 1);
             }
             catch (Exception)
             {

@@ -55,8 +55,9 @@ namespace LORDELIX.Contents.WorkOrder
                     Height = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                XMessageBox.Show("btnDelete_Click Error: " + ex.Message, "ERROR", XMessageBoxButton.OK, XMessageBoxImage.Error);
             }
         }
     }
