@@ -128,12 +128,19 @@ namespace LORDELIX.Contents.WorkOrder
         /// <summary>
         /// This begins the save chain: result record, then defects, then downtime, then the order
         /// status. Each step calls the next only on success, so a failure stops everything after
-        /// it.
+        /// it. Once the result record is saved (pw_no set), a retry goes on from the defect rows,
+        /// and rows already saved have left their lists, so nothing is saved twice.
         /// </summary>
         private void POP_SET_PPC100_PR()
         {
             try
             {
+                if (pw_no != string.Empty)
+                {
+                    POP_SET_QMP100();
+                    return;
+                }
+
                 Entities.PPC100 data = new Entities.PPC100();
                 data.wo_no = _ppb200.wo_no;
                 data.wo_dt = _ppb200.wo_dt;
@@ -176,7 +183,7 @@ namespace LORDELIX.Contents.WorkOrder
                 if (wBad.badItems.Count > 0)
                 {
                     // Rows are saved one at a time. If a row fails, the rows saved before it
-                    // remain.
+                    // remain in the database and have left the list and the panel.
                     for (int i = 0; i < wBad.badItems.Count; i++)
                     {
                         Entities.QMP100_PR data = new Entities.QMP100_PR();
@@ -190,6 +197,8 @@ namespace LORDELIX.Contents.WorkOrder
                             Controller.XMessageBox.Show("불량정보를 저장하는 과정에서 오류가 발생했습니다. 다시 시도해 주세요.", "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
                             return;
                         }
+                        wBad._sp.Children.Remove(wBad.badItems[i]);
+                        wBad.badItems.RemoveAt(i--);
                     }
                 }
 
@@ -224,6 +233,8 @@ namespace LORDELIX.Contents.WorkOrder
                             Controller.XMessageBox.Show("비가동 정보를 저장하는 과정에서 오류가 발생했습니다. 다시 시도해 주세요.", "ERROR", CommonComponent.XMessageBoxButton.OK, CommonComponent.XMessageBoxImage.Error);
                             return;
                         }
+                        wStop._sp.Children.Remove(wStop.stopItems[i]);
+                        wStop.stopItems.RemoveAt(i--);
                     }
                 }
 
