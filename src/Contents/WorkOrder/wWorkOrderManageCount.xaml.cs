@@ -15,7 +15,7 @@ namespace LORDELIX.Contents.WorkOrder
     {
         /// <summary>
         /// Set only by the WORKLIST constructor; the parameterless constructor leaves it null, and
-        /// saving then fails inside the swallowed catch.
+        /// saving then fails in the catch, which shows the error.
         /// </summary>
         private WORKLIST _worklist;
 
