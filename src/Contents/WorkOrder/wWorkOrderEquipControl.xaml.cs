@@ -37,12 +37,11 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnStop_Click(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            // A return value of 0 is taken as Yes; any other answer leaves the equipment
-            // untouched.
+            // Any answer other than Yes leaves the equipment untouched.
             if (Controller.XMessageBox.Show("생산중인 경우 문제가 발생할 수 있습니다. 정말로 장비를 중지하시겠습니까?",
                                             "장비 정지",
                                             CommonComponent.XMessageBoxButton.YesNo,
-                                            CommonComponent.XMessageBoxImage.Warning) == 0)
+                                            CommonComponent.XMessageBoxImage.Warning) == CommonComponent.XMessageBoxResult.Yes)
             {
                 Controller.XMessageBox.Show("장비정지가 요청되었습니다.",
                                             "장비 정지",

@@ -31,14 +31,14 @@ namespace LORDELIX.Contents.WorkOrder
 
         /// <summary>
         /// Hides the row by setting Height to 0 instead of removing it; the parent window deletes
-        /// it on save. A return value of 0 is Yes.
+        /// it on save.
         /// </summary>
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             if(XMessageBox.Show("목록에서 삭제하시겠습니까? 삭제 후에는 반드시 저장 버튼을 눌러주세요.", 
                                 "알림", 
                                 XMessageBoxButton.YesNo, 
-                                XMessageBoxImage.Warning) == 0)
+                                XMessageBoxImage.Warning) == XMessageBoxResult.Yes)
             {
                 Height = 0;
             }

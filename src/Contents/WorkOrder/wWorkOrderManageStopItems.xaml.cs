@@ -31,9 +31,7 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
-            int result = (int)XMessageBox.Show("목록에서 삭제하시겠습니까? 삭제 후에는 반드시 저장 버튼을 눌러주세요.", "알림", XMessageBoxButton.YesNo, XMessageBoxImage.Warning);
-            // The code treats 0 as the Yes answer of XMessageBox.
-            if (result == 0)
+            if (XMessageBox.Show("목록에서 삭제하시겠습니까? 삭제 후에는 반드시 저장 버튼을 눌러주세요.", "알림", XMessageBoxButton.YesNo, XMessageBoxImage.Warning) == XMessageBoxResult.Yes)
             {
                 // The row is only hidden; the window's save removes it from storage, and until
                 // then it is still validated.

@@ -37,9 +37,7 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnSave_Click(object sender, MouseButtonEventArgs e)
         {
-            int result = (int)XMessageBox.Show("입력한 시간으로 작업시간을 변경하시겠습니까?" , "작업시간 변경" , XMessageBoxButton.YesNo, XMessageBoxImage.Warning);
-            // The code treats 0 as the Yes answer, as in the row delete.
-            if(result == 0)
+            if(XMessageBox.Show("입력한 시간으로 작업시간을 변경하시겠습니까?" , "작업시간 변경" , XMessageBoxButton.YesNo, XMessageBoxImage.Warning) == XMessageBoxResult.Yes)
             {
                 // The start is not checked against the end before saving.
                 _worktime.work_fr = dework_fr.DateTime;
