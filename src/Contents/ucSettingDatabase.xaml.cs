@@ -21,7 +21,7 @@ namespace LORDELIX.Contents
         {
             // Joins the four boxes with dots even when some are empty, so blank boxes give "..."
             // rather than an empty string.
-            get { return ((string)this.txtPOPIP1.Text + @"." + (string)this.txtPOPIP2.Text + @"." + (string)this.txtPOPIP3.Text + @"." + (string)this.txtPOPIP4.Text).ToString(); }
+            get { return this.txtPOPIP1.Text + @"." + this.txtPOPIP2.Text + @"." + this.txtPOPIP3.Text + @"." + this.txtPOPIP4.Text; }
             set 
             {
                 // An empty value leaves the four POP boxes as they were. Any other value must have
@@ -41,7 +41,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _PPORT
         {
-            get { return (string)this.txtPOPPort.Text.ToString(); }
+            get { return this.txtPOPPort.Text; }
             set
             {
                 this.txtPOPPort.Text = value;
@@ -53,7 +53,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _PID
         {
-            get { return (string)this.txtPOPID.Text.ToString(); }
+            get { return this.txtPOPID.Text; }
             set
             {
                 this.txtPOPID.Text = value;
@@ -67,7 +67,7 @@ namespace LORDELIX.Contents
         {
             // Reads Password, while the setter writes Text. Saving uses whatever the
             // PasswordBoxEdit reports as its Password.
-            get { return (string)this.txtPOPPWD.Password.ToString(); }
+            get { return this.txtPOPPWD.Password; }
             set
             {
                 this.txtPOPPWD.Text = value;
@@ -79,7 +79,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _PName
         {
-            get { return (string)this.txtPOPName.Text.ToString(); }
+            get { return this.txtPOPName.Text; }
             set
             {
                 this.txtPOPName.Text = value;
@@ -91,7 +91,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _IP
         {
-            get { return ((string)this.txtMESIP1.Text + @"." + (string)this.txtMESIP2.Text + @"." + (string)this.txtMESIP3.Text + @"." + (string)this.txtMESIP4.Text).ToString(); }
+            get { return this.txtMESIP1.Text + @"." + this.txtMESIP2.Text + @"." + this.txtMESIP3.Text + @"." + this.txtMESIP4.Text; }
             set 
             {
                 // Unlike the POP setter, an empty value clears all four MES boxes.
@@ -117,7 +117,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _PORT
         {
-            get { return (string)this.txtMESPort.Text.ToString(); }
+            get { return this.txtMESPort.Text; }
             set
             {
                 this.txtMESPort.Text = value;
@@ -129,7 +129,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _ID
         {
-            get { return (string)this.txtMESID.Text.ToString(); }
+            get { return this.txtMESID.Text; }
             set
             {
                 this.txtMESID.Text = value;
@@ -141,7 +141,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _PWD
         {
-            get { return (string)this.txtMESPWD.Password.ToString(); }
+            get { return this.txtMESPWD.Password; }
             set
             {
                 this.txtMESPWD.Text = value;
@@ -153,7 +153,7 @@ namespace LORDELIX.Contents
         /// </summary>
         private string _Name
         {
-            get { return (string)this.txtMESName.Text.ToString(); }
+            get { return this.txtMESName.Text; }
             set
             {
                 this.txtMESName.Text = value;
