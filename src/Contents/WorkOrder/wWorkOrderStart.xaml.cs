@@ -96,62 +96,62 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnHourUp_Click(object sender, RoutedEventArgs e)
         {
-            int X = Convert.ToInt32(lbHour.Content.ToString());
+            int hour = Convert.ToInt32(lbHour.Content.ToString());
             // The hour wraps between 23 and 0 in both directions.
-            if (X == 23)
+            if (hour == 23)
             {
-                X = 0;
+                hour = 0;
             }
             else
             {
-                X++;
+                hour++;
             }
 
-            lbHour.Content = X;
+            lbHour.Content = hour;
         }
         private void btnHourDown_Click(object sender, RoutedEventArgs e)
         {
-            int X = Convert.ToInt32(lbHour.Content.ToString());
-            if (X == 0)
+            int hour = Convert.ToInt32(lbHour.Content.ToString());
+            if (hour == 0)
             {
-                X = 23;
+                hour = 23;
             }
             else
             {
-                X--;
+                hour--;
             }
 
-            lbHour.Content = X;
+            lbHour.Content = hour;
         }
         private void btnMinuteUp_Click(object sender, RoutedEventArgs e)
         {
-            int X = Convert.ToInt32(lbMinute.Content.ToString());
+            int minute = Convert.ToInt32(lbMinute.Content.ToString());
             // Minutes step by 5 and wrap between 55 and 0; this relies on the label already
             // holding a multiple of 5.
-            if (X == 55)
+            if (minute == 55)
             {
-                X = 0;
+                minute = 0;
             }
             else
             {
-                X += 5;
+                minute += 5;
             }
 
-            lbMinute.Content = X;
+            lbMinute.Content = minute;
         }
         private void btnMinuteDown_Click(object sender, RoutedEventArgs e)
         {
-            int X = Convert.ToInt32(lbMinute.Content.ToString());
-            if (X == 0)
+            int minute = Convert.ToInt32(lbMinute.Content.ToString());
+            if (minute == 0)
             {
-                X = 55;
+                minute = 55;
             }
             else
             {
-                X -= 5;
+                minute -= 5;
             }
 
-            lbMinute.Content = X;
+            lbMinute.Content = minute;
         }
     }
 }
