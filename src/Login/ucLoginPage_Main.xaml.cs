@@ -124,24 +124,24 @@ namespace LORDELIX.Login
 
                     if (lstUser.Count > 0)
                     {
-                        string text = string.Empty;
-                        string text2 = string.Empty;
-                        string text3 = string.Empty;
-                        string text4 = string.Empty;
+                        string fac_cd = string.Empty;
+                        string plc_ip = string.Empty;
+                        string wc_cd = string.Empty;
+                        string wc_nm = string.Empty;
 
                         for (int i = 0; i < cbLine.SelectedItems.Count; i++)
                         {
-                            PPZ100 pPZ = cbLine.SelectedItems[i] as PPZ100;
-                            text += pPZ.fac_cd + ",";
-                            text2 += pPZ.plc_ip + ",";
-                            text3 += pPZ.wc_cd + ",";
-                            text4 += pPZ.wc_nm + ",";
+                            PPZ100 line = cbLine.SelectedItems[i] as PPZ100;
+                            fac_cd += line.fac_cd + ",";
+                            plc_ip += line.plc_ip + ",";
+                            wc_cd += line.wc_cd + ",";
+                            wc_nm += line.wc_nm + ",";
                             EnvCode.num = i;
                         }
-                        EnvCode.fac_cd = text;
-                        EnvCode.plc_ip = text2;
-                        EnvCode.wc_cd = text3;
-                        EnvCode.wc_nm = text4;
+                        EnvCode.fac_cd = fac_cd;
+                        EnvCode.plc_ip = plc_ip;
+                        EnvCode.wc_cd = wc_cd;
+                        EnvCode.wc_nm = wc_nm;
 
                         if (cbAutoLogin.IsChecked == true)
                         {
