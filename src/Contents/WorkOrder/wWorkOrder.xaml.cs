@@ -243,17 +243,17 @@ namespace LORDELIX.Contents.WorkOrder
                     // Rows of a poll that began before a line switch belong to the old line.
                     if (inputData.ip != EnvCode.plc_ip) return;
 
-                    List<WORKLIST> lt0 = ret as List<WORKLIST>;
-                    for(int i = 0; i < lt0.Count; i++)
+                    List<WORKLIST> list = ret as List<WORKLIST>;
+                    for(int i = 0; i < list.Count; i++)
                     {
-                        lt0[i].no = i + 1;
+                        list[i].no = i + 1;
                         // A stored value of "2" is shown as "Y", and anything else is shown as
                         // blank. The handlers below treat "Y" as "results already posted".
-                        lt0[i].uploaded = lt0[i].uploaded == "2" ? "Y" : "";
+                        list[i].uploaded = list[i].uploaded == "2" ? "Y" : "";
 
                         // This sums order_cnt over all rows. For example, rows of 100, 50 and 30
                         // give a label of 180.
-                        totalcnt += Convert.ToInt32(lt0[i].order_cnt);
+                        totalcnt += Convert.ToInt32(list[i].order_cnt);
                     }
 
                     // During periodic polling, the grid is rebound only when the total changes, so
@@ -266,14 +266,14 @@ namespace LORDELIX.Contents.WorkOrder
                         {
                             lbtotal_cnt.Content = "총 생산수량 : " + totalcnt;
                             nLastTotalCnt = totalcnt;
-                            _gridList.ItemsSource = lt0;
+                            _gridList.ItemsSource = list;
                         }
                     }
                     else
                     {
                         lbtotal_cnt.Content = "총 생산수량 : " + totalcnt;
                         nLastTotalCnt = totalcnt;
-                        _gridList.ItemsSource = lt0;
+                        _gridList.ItemsSource = list;
                     }
                     if (_gridList.SelectedItem != null)
                     {
@@ -304,13 +304,13 @@ namespace LORDELIX.Contents.WorkOrder
                 {
                     Dispatcher.Invoke(() =>
                     {
-                        List<WORKDETAIL> lt0 = ret as List<WORKDETAIL>;
-                        for (int i = 0; i < lt0.Count; i++)
+                        List<WORKDETAIL> list = ret as List<WORKDETAIL>;
+                        for (int i = 0; i < list.Count; i++)
                         {
-                            lt0[i].no = (i + 1).ToString();
-                            lt0[i].ispop = lt0[i].ispop == "True" ? "Y" : "";
+                            list[i].no = (i + 1).ToString();
+                            list[i].ispop = list[i].ispop == "True" ? "Y" : "";
                         }
-                        _gridDetail.ItemsSource = lt0;
+                        _gridDetail.ItemsSource = list;
                     });
                 }
             }
@@ -342,12 +342,12 @@ namespace LORDELIX.Contents.WorkOrder
                 {
                     Dispatcher.Invoke(() =>
                     {
-                        List<WORKBAD> lt0 = ret as List<WORKBAD>;
-                        for (int i = 0; i < lt0.Count; i++)
+                        List<WORKBAD> list = ret as List<WORKBAD>;
+                        for (int i = 0; i < list.Count; i++)
                         {
-                            lt0[i].no = (i + 1).ToString();
+                            list[i].no = (i + 1).ToString();
                         }
-                        _gridBad.ItemsSource = lt0;
+                        _gridBad.ItemsSource = list;
                     });
                 }
             }
@@ -378,13 +378,13 @@ namespace LORDELIX.Contents.WorkOrder
                 {
                     Dispatcher.Invoke(() =>
                     {
-                        List<WORKSTOP> lt0 = ret as List<WORKSTOP>;
-                        for (int i = 0; i < lt0.Count; i++)
+                        List<WORKSTOP> list = ret as List<WORKSTOP>;
+                        for (int i = 0; i < list.Count; i++)
                         {
-                            lt0[i].no = (i + 1).ToString();
-                            lt0[i].ispop = lt0[i].ispop == "True" ? "Y" : "";
+                            list[i].no = (i + 1).ToString();
+                            list[i].ispop = list[i].ispop == "True" ? "Y" : "";
                         }
-                        _gridStop.ItemsSource = lt0;
+                        _gridStop.ItemsSource = list;
                     });
                 }
             }
@@ -480,21 +480,21 @@ namespace LORDELIX.Contents.WorkOrder
                     return;
                 }
 
-                List<WORKLIST> lt0 = _gridList.ItemsSource as List<WORKLIST>;
+                List<WORKLIST> list = _gridList.ItemsSource as List<WORKLIST>;
 
-                bool tmp = false;
+                bool hasUnposted = false;
 
                 // First check that at least one row is still unposted, so the operator gets a
                 // clear message instead of a silent success.
-                for (int i = 0; i < lt0.Count; i++)
+                for (int i = 0; i < list.Count; i++)
                 {
-                    if (lt0[i].uploaded != "Y")
+                    if (list[i].uploaded != "Y")
                     {
-                        tmp = true;
+                        hasUnposted = true;
                     }
                 }
 
-                if(tmp == false)
+                if(hasUnposted == false)
                 {
                     XMessageBox.Show("등록 할 작업지시가 존재하지 않습니다. 이미 등록 된 작업지시는 수정이 불가능합니다.", "알림", XMessageBoxButton.OK, XMessageBoxImage.Warning);
                     return;
@@ -504,12 +504,12 @@ namespace LORDELIX.Contents.WorkOrder
                 // return of 0 stops the loop. Rows already sent before that stay posted, and the
                 // list is reloaded so their state shows. Return values other than 0 and 1 do not
                 // stop the loop.
-                for (int i = 0; i < lt0.Count; i++)
+                for (int i = 0; i < list.Count; i++)
                 {
-                    if (lt0[i].uploaded != "Y")//이미 등록되어있는 작업지시는 등록불가능하게
+                    if (list[i].uploaded != "Y")//이미 등록되어있는 작업지시는 등록불가능하게
                     {
-                        lt0[i].ip = EnvCode.plc_ip;
-                        int ret = XProc.ExecuteQueryUpdate<WORKLIST>(eSP.SP_WORKFINISH, lt0[i], qryType.SAVE);
+                        list[i].ip = EnvCode.plc_ip;
+                        int ret = XProc.ExecuteQueryUpdate<WORKLIST>(eSP.SP_WORKFINISH, list[i], qryType.SAVE);
                         if (ret != 1)
                         {
                             if (ret == 0)
@@ -556,13 +556,13 @@ namespace LORDELIX.Contents.WorkOrder
 
         private void btnWorkStart_Click(object s, MouseButtonEventArgs e)
         {
-            wWorkOrderStart win0 = new wWorkOrderStart(selectedWorkOrder);
-            win0.ShowDialog();
+            wWorkOrderStart win = new wWorkOrderStart(selectedWorkOrder);
+            win.ShowDialog();
         }
         private void btnWorkFinishTime_Click(object s, MouseButtonEventArgs e)
         {
-            wWorkOrderFinish win0 = new wWorkOrderFinish();
-            win0.ShowDialog();
+            wWorkOrderFinish win = new wWorkOrderFinish();
+            win.ShowDialog();
 
             thRunWorkList(true);
         }
