@@ -108,11 +108,11 @@ namespace LORDELIX.Contents.WorkOrder
         {
             try
             {
-                var prgs = XProc.ExecuteQuerySelect<Entities.PPZ100>(eSP.SP_PPZ100P, new Entities.PPZ100(), qryType.SELECT);
+                var result = XProc.ExecuteQuerySelect<Entities.PPZ100>(eSP.SP_PPZ100P, new Entities.PPZ100(), qryType.SELECT);
 
-                if (prgs != null)
+                if (result != null)
                 {
-                    var lines = prgs as List<Entities.PPZ100>;
+                    var lines = result as List<Entities.PPZ100>;
 
                     if (lines.Count > 0)
                     {
@@ -375,12 +375,9 @@ namespace LORDELIX.Contents.WorkOrder
 
         private string GetMyIP()
         {
-            IPHostEntry host;
             // Shows the first entry the resolver returns. With several adapters this is simply
             // whichever address comes first.
-            host = Dns.GetHostByName(Dns.GetHostName());
-
-            return host.AddressList[0].ToString();
+            return Dns.GetHostByName(Dns.GetHostName()).AddressList[0].ToString();
         }
     }
 }
