@@ -14,14 +14,11 @@ namespace LORDELIX.Contents.WorkOrder
             InitializeComponent();
         }
 
-        /// <summary>
-        /// The second parameter is shown as the line name, whatever its name says.
-        /// </summary>
-        public wWorkOrderD2PlanItems(SDB200 sdb200, string wc_cd)
+        public wWorkOrderD2PlanItems(SDB200 sdb200, string wc_nm)
         {
             InitializeComponent();
 
-            lbwc_nm.Content = wc_cd;
+            lbwc_nm.Content = wc_nm;
             lbmodel_cd.Content = sdb200.model_cd;
             lbitm_cd.Content = sdb200.itm_cd;
             lbitm_nm.Content = sdb200.itm_nm;
