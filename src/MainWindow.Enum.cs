@@ -92,9 +92,6 @@ public enum eSP
     /// 검사부 ORDER 수량 체크
     /// </summary>
     SP_WORKORDER_PRESS,
-    /// <summary>
-    /// Has no description, unlike most members.
-    /// </summary>
     SP_IOT_COUNT,
     /// <summary>
     /// 검사부 작업자 작업 체크
@@ -104,9 +101,6 @@ public enum eSP
     /// 검사부 작업시간 체크
     /// </summary>
     SP_WORKTIME,
-    /// <summary>
-    /// The last two members have no description.
-    /// </summary>
     SP_BOARD_COUNT,
     SP_BOARD_LAMP
 
