@@ -69,7 +69,7 @@ namespace LORDELIX.Contents.WorkOrder
                     return;
                 else
                 {
-                    var dataQueue = result as List<Entities.IOTCOUNT>;
+                    var counts = result as List<Entities.IOTCOUNT>;
 
                     // Label writes must run on the UI thread, so the result is marshalled through
                     // the Dispatcher.
@@ -78,11 +78,11 @@ namespace LORDELIX.Contents.WorkOrder
                         // When no count row exists, only the counter label gets "0" and the
                         // production quantity label is left unchanged. A quantity the operator
                         // already entered is kept.
-                        if (dataQueue.Count > 0)
+                        if (counts.Count > 0)
                         {
-                            lbwo_total.Content = dataQueue[0].cnt.ToString();
+                            lbwo_total.Content = counts[0].cnt.ToString();
                             if (lbwo_qty.Content == null)
-                                lbwo_qty.Content = dataQueue[0].cnt.ToString();
+                                lbwo_qty.Content = counts[0].cnt.ToString();
                         }
                         else
                             lbwo_total.Content = "0";
